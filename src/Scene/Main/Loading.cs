@@ -8,7 +8,7 @@ namespace ObveZa.Scene.Main
 {
 	/// <summary>
 	/// Two sources show the indicator: On/Off calls counted in executeCount, and any open
-	/// JsonManager connection.
+	/// JsonManager connection, which AutoLoading counts there as one more On.
 	/// </summary>
 	public class Loading : DontDestroySingleton<Loading>
 	{
@@ -43,13 +43,13 @@ namespace ObveZa.Scene.Main
 
 		void Update ()
 		{
-			// Nothing animates while hidden; On or a new connection shows the child again through
-			// Init.
+			// AutoLoading runs first so that a new connection shows the hidden child again, as On
+			// does through Init; nothing else animates while hidden.
+			AutoLoading ();
+
 			if(child == null || !child.activeSelf){
 				return;
 			}
-
-			AutoLoading ();
 
 			PhaseUp ();
 
@@ -105,13 +105,14 @@ namespace ObveZa.Scene.Main
 			case Stateus.Off:
 				if(JsonManager.ConnectCount > 0){
 					status = Stateus.On;
-					Init ();
+					On ();
 				}
 				break;
 			case Stateus.On:
 
 				if(JsonManager.ConnectCount <= 0){
 					status = Stateus.Off;
+					Off ();
 				}
 
 				break;
@@ -158,7 +159,8 @@ namespace ObveZa.Scene.Main
 
 		public void Finish ()
 		{
-			// Stays shown while any On is unmatched, and while a fade-out is still running.
+			// Stays shown while any On is unmatched, an open connection among them, and while a
+			// fade-out is still running.
 			if(Instance.executeCount > 0){
 				return;
 			}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace ObveZa.Basic
+{
+	public class Collection
+	{
+		public static bool IsNullOrEmpty<T> (ICollection<T> collection)
+		{
+			return collection == null || collection.Count == 0;
+		}
+	}
+}

@@ -1,0 +1,23 @@
+// Stand-in for Unity's Handheld and its indicator styles: a device's, doing nothing here.
+namespace UnityEngine
+{
+	public static class Handheld
+	{
+		public static void SetActivityIndicatorStyle (AndroidActivityIndicatorStyle style)
+		{
+		}
+
+		public static void StartActivityIndicator ()
+		{
+		}
+
+		public static void StopActivityIndicator ()
+		{
+		}
+	}
+
+	public enum AndroidActivityIndicatorStyle
+	{
+		DontShow,
+	}
+}

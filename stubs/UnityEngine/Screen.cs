@@ -1,0 +1,8 @@
+// Stand-in for Unity's Screen.
+namespace UnityEngine
+{
+	public static class Screen
+	{
+		public static int sleepTimeout = -2;
+	}
+}
