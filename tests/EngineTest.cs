@@ -26,7 +26,7 @@ namespace Tests
 			return new GameObject ("").AddComponent<T> ();
 		}
 
-		// The Main scene's JsonManager and SaveAndLoad, with a saved user record.
+		// JsonManager and SaveAndLoad, with a saved user record.
 		protected static void Launch (string url = Url)
 		{
 			Add<JsonManager> ().url = url;

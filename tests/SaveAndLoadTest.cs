@@ -68,7 +68,7 @@ namespace Tests
 		[Fact]
 		public void LaunchReportsAndLoadsAdStatus ()
 		{
-			// The first report finds no server at its address and fails; Start's reports reach it.
+			// The first report fails, as no server is there; Start's reports reach one.
 			Launch ("http://127.0.0.1:1/");
 			SaveAndLoad.UpdateUserStatus ();
 			JsonManager.Instance.url = Url;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Handheld and its indicator styles: a device's, doing nothing here.
+// Stand-in for Unity's Handheld and its indicator styles: the device's indicator, doing nothing.
 namespace UnityEngine
 {
 	public static class Handheld

@@ -105,7 +105,8 @@ namespace ObveZa.Scene.Main
 			case Stateus.Off:
 				if(JsonManager.ConnectCount > 0){
 					status = Stateus.On;
-					On ();
+					Init ();
+					executeCount++;
 				}
 				break;
 			case Stateus.On:

@@ -22,7 +22,7 @@ namespace ObveZa.Scene.Main
 
 		public const float FadeTime = .5f;
 
-		// Full-screen sprite that FadeOut turns opaque before the load and clear after it.
+		// FadeOut turns this full-screen sprite opaque before the load and clear after it.
 		public UISprite fadeSprite;
 
 		// Each scene left, with the effect it was left with.
