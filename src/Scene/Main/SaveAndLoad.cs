@@ -80,13 +80,13 @@ namespace ObveZa.Scene.Main
 
 		float totalPlayTime;
 
-		public static void SetUserData (UserData userDate)
+		public static void SetUserData (UserData userData)
 		{
 			if(Instance == null){
 				return;
 			}
 
-			Instance.userData = userDate;
+			Instance.userData = userData;
 		}
 
 		public static UserData GetUserData ()
