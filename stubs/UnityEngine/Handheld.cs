@@ -1,4 +1,4 @@
-// Stand-in for Unity's Handheld and its indicator styles: the device's indicator, doing nothing.
+// Stand-in for Unity's Handheld and its indicator styles: nothing is shown.
 namespace UnityEngine
 {
 	public static class Handheld

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Object: a destroyed object compares equal to null, as in Unity.
+// Stand-in for Unity's Object: a destroyed object compares equal to null.
 namespace UnityEngine
 {
 	public class Object

@@ -18,7 +18,7 @@ namespace ObveZa.Scene.Main
 			// screen from sleeping.
 			if(Application.loadedLevelName == SceneManager.Scene.Main.ToString ()){
 				SceneManager.SceneChange (startScene, SceneManager.Effect.FadeOut);
-				Screen.sleepTimeout = -1;
+				Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			}
 		}
 
